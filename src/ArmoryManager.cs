@@ -687,6 +687,7 @@ public class ArmoryManager : MonoBehaviour
         // Set last so SetEquipment calls triggered during setup do not respawn the player.
         setSelectedOnStart = true;
         LocalisationManager.Initialise(gameObject);
+        initialized = true;
     }
 
     /// <summary>
