@@ -55,7 +55,7 @@ public static class Scenes
 		PlayerSpawner spawner = Root("Player").AddComponent<PlayerSpawner>();
 		spawner.playerModels = items[ItemType.PlayerModel].Select(id =>
 		{
-			GameObject model = Child(spawner.gameObject, "PlayerModel" + id);
+			GameObject model = Child(spawner.gameObject, "Player" + id);
 			model.SetActive(false);
 			model.AddComponent<Renderer>();
 			model.AddComponent<MaterialManager>();

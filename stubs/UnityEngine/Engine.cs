@@ -48,6 +48,10 @@ namespace UnityEngine
 			Input.EndFrame();
 			UnityPlayerActivity.current = new UnityPlayerActivity();
 			AppodealAds.Unity.Api.Appodeal.disabledNetworks.Clear();
+			AppodealAds.Unity.Api.Appodeal.locationPermissionCheck = true;
+			AppodealAds.Unity.Api.Appodeal.writeExternalStoragePermissionCheck = true;
+			AppodealAds.Unity.Api.Appodeal.autoCache = false;
+			AppodealAds.Unity.Api.Appodeal.appKey = null;
 			GooglePlayGames.PlayGamesSavedGames.saves.Clear();
 		}
 
