@@ -121,6 +121,10 @@ public class ArmouryTests : GameTest
 		Run("click Set2");
 		Assert.Equal((1, 0, 0), (Pref("ActiveSet"), Pref("ActivePrimaryWeaponId"), Pref("ActivePlayerModel")));
 		Assert.True(Shown("Player0"));
+
+		Run("pref ActivePrimaryWeaponId1 2");
+		Get<Toggle>("Set2").isOn = false;
+		Assert.Equal(0, Pref("ActivePrimaryWeaponId"));
 	}
 
 	[Fact]
