@@ -79,7 +79,7 @@ public class YAdsController : MonoBehaviour
     public static float current_RewardTime;
     public static float current_FreeRewardTime;
     public static float current_FullTime;
-    public static float current_InsertTime = Time.time;
+    public static float current_InsertTime;
     public static int rewardDiamond = 20;
     public static int rewardgoldcount=2;
     public static float AutoRewardTime = 180;
@@ -87,10 +87,12 @@ public class YAdsController : MonoBehaviour
     public static int[] customizeTexts;
     static YAdsController()
     {
-        current_RewardTime = Time.time;
-        current_FreeRewardTime= Time.time;
-        current_FullTime = Time.time;
-        instertTime = Time.time;
+        // This runs while the component is created during scene load, where the engine's clock may
+        // not be read; it reads 0 while the first scene loads.
+        current_RewardTime = 0;
+        current_FreeRewardTime= 0;
+        current_FullTime = 0;
+        instertTime = 0;
         OpenAd = true;
         canInstanceBuild = false;
         rewardInsertRate = 100;
@@ -385,9 +387,9 @@ public class YAdsController : MonoBehaviour
     /// <returns></returns>
     public static bool RateIn(int rate)
     {
-        // Random.Range(0, 100) yields 0–99. A rate of 20 passes on 21 of 100 rolls, and 99 or more
-        // always passes.
-        return rate >= UnityEngine.Random.Range(0, 100);
+        // Random.Range(0, 100) yields 0–99. A rate of 20 passes on 20 of 100 rolls, 0 never passes,
+        // and 100 or more always passes.
+        return rate > UnityEngine.Random.Range(0, 100);
     }
 
     /// <summary>

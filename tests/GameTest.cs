@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using AppodealAds.Unity.Api;
 using UnityEngine;
@@ -65,5 +66,31 @@ public class StartTests : GameTest
 		Assert.False(Appodeal.locationPermissionCheck || Appodeal.writeExternalStoragePermissionCheck);
 		Assert.Equal(new[] { "ogury", "inmobi", "vungle" }, Appodeal.disabledNetworks);
 		Assert.Equal(consent, Appodeal.hasConsent);
+	}
+
+	/// <summary>
+	/// In its own process the ad bridge's type is first touched while the start scene is built.
+	/// </summary>
+	[Fact]
+	public void Starting_TheProgram_LoadsTheAdBridgeAndRunsTheInput()
+	{
+		ProcessStartInfo start = new ProcessStartInfo("dotnet", "Example.dll")
+		{
+			WorkingDirectory = System.AppContext.BaseDirectory,
+			RedirectStandardInput = true,
+			RedirectStandardOutput = true,
+			RedirectStandardError = true
+		};
+		using (Process example = Process.Start(start))
+		{
+			example.StandardInput.WriteLine("pref Crystals 5");
+			example.StandardInput.Close();
+			string output = example.StandardOutput.ReadToEnd();
+			example.WaitForExit();
+
+			Assert.Equal(0, example.ExitCode);
+			Assert.Contains("[host] showBannerAD(TOP)", output);
+			Assert.Contains("Crystals = 5", output);
+		}
 	}
 }

@@ -34,7 +34,22 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time { get; internal set; }
+		private static float now;
+
+		/// <summary>
+		/// As in Unity, the clock may not be read while a component is constructed (which is also
+		/// when its type's static initialiser first runs).
+		/// </summary>
+		public static float time
+		{
+			get
+			{
+				if (GameObject.constructing > 0)
+					throw new InvalidOperationException("Time.time is not allowed in a component's constructor; read it in Awake or Start");
+				return now;
+			}
+			internal set { now = value; }
+		}
 	}
 
 	public enum KeyCode

@@ -43,6 +43,7 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool keptOnLoad;
 		internal bool active = true;
+		internal static int constructing;
 
 		public Transform transform { get; private set; }
 
@@ -74,7 +75,10 @@ namespace UnityEngine
 
 		public Component AddComponent(Type type)
 		{
-			Component component = (Component)Activator.CreateInstance(type, true);
+			constructing++;
+			Component component;
+			try { component = (Component)Activator.CreateInstance(type, true); }
+			finally { constructing--; }
 			component.gameObject = this;
 			components.Add(component);
 			if (activeInHierarchy)
