@@ -576,26 +576,26 @@ public class ArmoryManager : MonoBehaviour
     /// </summary>
     protected void FindComponents(){
 		armoryTypeButtons.Clear();
-		ArmoryTypeButton[] tmpArr1 = GetComponentsInChildren<ArmoryTypeButton>(true);
-		for (int i = 0; i < tmpArr1.Length; i++){
-			armoryTypeButtons.Add(tmpArr1[i]);
+		ArmoryTypeButton[] typeButtons = GetComponentsInChildren<ArmoryTypeButton>(true);
+		for (int i = 0; i < typeButtons.Length; i++){
+			armoryTypeButtons.Add(typeButtons[i]);
 		}
 
-		ArmoryItemList[] tmpArr2 = GetComponentsInChildren<ArmoryItemList>(true);
-		for (int i = 0; i < tmpArr2.Length; i++){
-			armoryItemLists.Add(tmpArr2[i]);
+		ArmoryItemList[] itemLists = GetComponentsInChildren<ArmoryItemList>(true);
+		for (int i = 0; i < itemLists.Length; i++){
+			armoryItemLists.Add(itemLists[i]);
 		}
 
-		ArmoryItemButton[] tmpArr3 = GetComponentsInChildren<ArmoryItemButton>(true);
-		for (int i = 0; i < tmpArr3.Length; i++){
-			armoryItemButtons.Add(tmpArr3[i]);
+		ArmoryItemButton[] itemButtons = GetComponentsInChildren<ArmoryItemButton>(true);
+		for (int i = 0; i < itemButtons.Length; i++){
+			armoryItemButtons.Add(itemButtons[i]);
 		}
 
         if(demotransform != null)
     		{
-            ArmoryItemVisualiser[] tmpArr = demotransform.GetComponentsInChildren<ArmoryItemVisualiser>(true);
-            for (int i = 0; i < tmpArr.Length; i++){
-    			    armoryItemVisualisers.Add(tmpArr[i]);
+            ArmoryItemVisualiser[] visualisers = demotransform.GetComponentsInChildren<ArmoryItemVisualiser>(true);
+            for (int i = 0; i < visualisers.Length; i++){
+    			    armoryItemVisualisers.Add(visualisers[i]);
     			} 
         }
 
