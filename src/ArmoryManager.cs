@@ -314,19 +314,19 @@ public class ArmoryManager : MonoBehaviour
 	/// </summary>
 	private void SetButtonMode(ArmoryButtonMode mode)
 	{
-		btnActivate.GetComponent<RectTransform>().anchoredPosition = btnHidePos;
-		btnBuy.GetComponent<RectTransform>().anchoredPosition = btnHidePos;
-		btnLevelReq.GetComponent<RectTransform>().anchoredPosition = btnHidePos;
+		btnActivate.anchoredPosition = btnHidePos;
+		btnBuy.anchoredPosition = btnHidePos;
+		btnLevelReq.anchoredPosition = btnHidePos;
 		switch(mode)
 		{
             case (ArmoryButtonMode.Buy):
-                btnBuy.GetComponent<RectTransform>().anchoredPosition = btnActivePos;
+                btnBuy.anchoredPosition = btnActivePos;
 				break;
             case (ArmoryButtonMode.Activate):
-                btnActivate.GetComponent<RectTransform>().anchoredPosition = btnActivePos;
+                btnActivate.anchoredPosition = btnActivePos;
 				break;
             case (ArmoryButtonMode.LevelReq):
-                btnLevelReq.GetComponent<RectTransform>().anchoredPosition = btnActivePos;
+                btnLevelReq.anchoredPosition = btnActivePos;
 				break;
 		}
 	}
@@ -339,9 +339,9 @@ public class ArmoryManager : MonoBehaviour
     }
 
     private void HideButtons(){
-		btnActivate.GetComponent<RectTransform>().anchoredPosition = btnHidePos;
-		btnBuy.GetComponent<RectTransform>().anchoredPosition = btnHidePos;
-		btnLevelReq.GetComponent<RectTransform>().anchoredPosition = btnHidePos;
+		btnActivate.anchoredPosition = btnHidePos;
+		btnBuy.anchoredPosition = btnHidePos;
+		btnLevelReq.anchoredPosition = btnHidePos;
 	}
 
     public Sprite GetActiveSpriteByType(ItemType it){
