@@ -669,15 +669,11 @@ public class ArmoryManager : MonoBehaviour
 
         string setText = LocalisationManager.Translate("SetText");
 
-        Text tmp;
-        tmp = toggleSet0.GetComponentInChildren<Text>();
-        tmp.text = setText + " 1";
+        toggleSet0.GetComponentInChildren<Text>().text = setText + " 1";
 
-        tmp = toggleSet1.GetComponentInChildren<Text>();
-        tmp.text = setText + " 2";
+        toggleSet1.GetComponentInChildren<Text>().text = setText + " 2";
 
-        tmp = toggleSet2.GetComponentInChildren<Text>();
-        tmp.text = setText + " 3";
+        toggleSet2.GetComponentInChildren<Text>().text = setText + " 3";
 
         for (int i = 0; i < armoryItemLists.Count; i++)
         {
